@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class csPickupSpawn : MonoBehaviour 
+{
+	void Start()
+	{
+	
+	}
+	
+	void Update () 
+	{
+	
+	}
+}
