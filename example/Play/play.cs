@@ -43,13 +43,20 @@ public static class play {
 				Host.frame();
 				break;
 			case "touch":
-				Host.touch(GameObject.Find(words[1]), GameObject.Find(words[2]));
-				break;
 			case "leave":
-				Host.leave(GameObject.Find(words[1]), GameObject.Find(words[2]));
+				GameObject a = find(words[1]), b = find(words[2]);
+				if (a != null && b != null) {
+					if (words[0] == "touch") {
+						Host.touch(a, b);
+					} else {
+						Host.leave(a, b);
+					}
+				}
 				break;
 			case "call":
-				Host.call(GameObject.Find(words[1]), words[2]);
+				if (find(words[1]) != null) {
+					Host.call(find(words[1]), words[2]);
+				}
 				break;
 			case "show":
 				show();
@@ -58,6 +65,15 @@ public static class play {
 				Host.log("unknown command: " + line);
 				break;
 		}
+	}
+
+	static GameObject find(string name)
+	{
+		GameObject found = GameObject.Find(name);
+		if (found == null) {
+			Host.log("no active object " + name);
+		}
+		return found;
 	}
 
 	static void frames(int count)

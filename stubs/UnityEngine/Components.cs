@@ -61,12 +61,21 @@ namespace UnityEngine {
 	}
 
 	public class AudioSource : Component {
+		bool playing;
+
 		public void PlayOneShot(AudioClip clip) {
 			Host.played.Add(gameObject.name + ": " + clip.name);
+			playing = true;
 		}
 
+		/// <summary>
+		/// Stopping again, with nothing played since, has no effect.
+		/// </summary>
 		public void Stop() {
-			Host.played.Add(gameObject.name + ": stop");
+			if (playing) {
+				Host.played.Add(gameObject.name + ": stop");
+			}
+			playing = false;
 		}
 	}
 

@@ -25,7 +25,7 @@ namespace UnityEngine {
 		internal static int frames;
 		internal static string next;
 		static Dictionary<string, Action> builders = new Dictionary<string, Action>();
-		static List<(GameObject a, GameObject b)> contacts = new List<(GameObject, GameObject)>();
+		static List<(GameObject a, GameObject b, string message)> contacts = new List<(GameObject, GameObject, string)>();
 
 		/// <summary>
 		/// The scene's active objects.
@@ -77,14 +77,18 @@ namespace UnityEngine {
 			point = new Vector2(x, y);
 		}
 
+		/// <summary>
+		/// The contact starts at the next frame's physics step, and lasts until a step after leave.
+		/// </summary>
 		public static void touch(GameObject a, GameObject b) {
-			contacts.Add((a, b));
-			contact(a, b, "OnCollisionEnter2D");
+			contacts.Add((a, b, "OnCollisionEnter2D"));
 		}
 
 		public static void leave(GameObject a, GameObject b) {
-			contacts.Remove((a, b));
-			contact(a, b, "OnCollisionExit2D");
+			int i = contacts.FindIndex(c => c.a == a && c.b == b);
+			if (i >= 0) {
+				contacts[i] = (a, b, "OnCollisionExit2D");
+			}
 		}
 
 		/// <summary>
@@ -97,19 +101,23 @@ namespace UnityEngine {
 		}
 
 		/// <summary>
-		/// Contacts, Start, Update and OnGUI, then what was deferred to the frame's end.
+		/// Start, contacts, Update and OnGUI, then what was deferred to the frame's end.
 		/// </summary>
 		public static void frame() {
 			frames++;
-			contacts.RemoveAll(c => !all.Contains(c.a) || !all.Contains(c.b));
-			foreach (var c in contacts.ToList()) {
-				contact(c.a, c.b, "OnCollisionStay2D");
-			}
 			foreach (MonoBehaviour behaviour in behaviours().Where(b => !b.started)) {
 				if (behaviour.gameObject.live) {
 					behaviour.started = true;
 					send(behaviour, "Start");
 				}
+			}
+			contacts.RemoveAll(c => !all.Contains(c.a) || !all.Contains(c.b));
+			foreach (var c in contacts.ToList()) {
+				contacts.Remove(c);
+				if (c.message != "OnCollisionExit2D") {
+					contacts.Add((c.a, c.b, "OnCollisionStay2D"));
+				}
+				contact(c.a, c.b, c.message);
 			}
 			foreach (MonoBehaviour behaviour in behaviours()) {
 				send(behaviour, "Update");
