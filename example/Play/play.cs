@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using UnityEngine;
 
 // The start: loads "boot", runs the engine's first frame, then frames on the commands typed on
@@ -54,8 +53,9 @@ public static class play {
 				}
 				break;
 			case "call":
-				if (find(words[1]) != null) {
-					Host.call(find(words[1]), words[2]);
+				GameObject target = find(words[1]);
+				if (target != null) {
+					Host.call(target, words[2]);
 				}
 				break;
 			case "show":
