@@ -85,8 +85,8 @@ public static class scenes {
 		guard.tag = "guard";
 		guard.AddComponent<moveGuard>();
 		guard.AddComponent<Collider2D>();
-		wall("Floor", "ground", 0, game).transform.position = new Vector3(0, -1, 0);
-		wall("Shelf", "fallThroughGround", 4, game).transform.position = new Vector3(4, 2, 0);
+		wall("Floor", "ground", 0, game, -1);
+		wall("Shelf", "fallThroughGround", 4, game, 2);
 		GameObject rightWall = wall("RightWall", "rightWall", 9, game);
 		GameObject guardWall = wall("GuardWall", "Untagged", -10, game);
 		GameObject score = make("Score", 0, game);
@@ -125,8 +125,7 @@ public static class scenes {
 		pattern.AddComponent<moveLeft>().remove = true;
 		make("LargeObstacle", 0, pattern).AddComponent<csObstacleLarge>();
 		make("SmallObstacle", 4, pattern).AddComponent<csObstacleSmall>();
-		GameObject pickup = make("Pickup", 2, pattern);
-		pickup.transform.position = new Vector3(2, height + 2, 0);
+		GameObject pickup = make("Pickup", 2, pattern, height + 2);
 		csPickup clothes = pickup.AddComponent<csPickup>();
 		clothes.matCollection = new Material[] { new Material { name = "shirt" }, new Material { name = "hat" } };
 		clothes.pickupPoof = Host.prefab(particles("Poof"));
@@ -143,9 +142,9 @@ public static class scenes {
 		return Host.prefab(obstacle);
 	}
 
-	static GameObject wall(string name, string tag, float x, GameObject parent)
+	static GameObject wall(string name, string tag, float x, GameObject parent, float y = 0)
 	{
-		GameObject wall = make(name, x, parent);
+		GameObject wall = make(name, x, parent, y);
 		wall.tag = tag;
 		wall.AddComponent<Collider2D>();
 		return wall;
@@ -168,10 +167,10 @@ public static class scenes {
 		return g;
 	}
 
-	static GameObject make(string name, float x = 0, GameObject parent = null)
+	static GameObject make(string name, float x = 0, GameObject parent = null, float y = 0)
 	{
 		GameObject g = new GameObject(name);
-		g.transform.position = new Vector3(x, 0, 0);
+		g.transform.position = new Vector3(x, y, 0);
 		if (parent != null) {
 			g.transform.parent = parent.transform;
 		}
