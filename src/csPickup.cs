@@ -11,8 +11,8 @@ public class csPickup : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Returns 500 to 2999 points and hides the pickup; removing the renderer rather than the
-	/// object keeps the poof, parented here, alive.
+	/// Returns 500 to 2999 points, hides the pickup and turns off its trigger so it scores once;
+	/// removing the renderer rather than the object keeps the poof, parented here, alive.
 	/// </summary>
 	public int PickedUp()
 	{
@@ -24,6 +24,7 @@ public class csPickup : MonoBehaviour
 		int score = Random.Range(500, 3000);
 		
 		Destroy(gameObject.renderer);
+		gameObject.collider2D.enabled = false;
 		
 		return score;
     }

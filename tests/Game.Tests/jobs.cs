@@ -214,6 +214,10 @@ public class jobs {
 		Assert.Null(pickup.renderer);
 		Assert.Null(find("Particle System"));
 		Assert.Equal(pickup.transform, find("Poof(Clone)").transform.parent);
+		int score = gameVars.score;
+		go("leave Fox Pickup", "wait 1", "touch Fox Pickup", "wait 1");
+		Assert.Equal(score, gameVars.score);
+		Assert.Single(named("Poof"));
 	}
 
 	[Fact]
