@@ -9,11 +9,11 @@ public class playAgain : MonoBehaviour {
 	public Texture btnTexQuit;
 	
 	void OnGUI(){
-		int _height = Screen.width;
+		int _width = Screen.width;
 		
-		GUI.Label(new Rect((0.42f*_height), (0.35f*_height), (0.26f*_height), (0.10f*_height)), "Score: " + gameVars.score);
+		GUI.Label(new Rect((0.42f*_width), (0.35f*_width), (0.26f*_width), (0.10f*_width)), "Score: " + gameVars.score);
 
-		if(GUI.Button(new Rect((0.13f*_height), (0.05f*_height), (0.26f*_height), (0.1f*_height)),  btnTexAgain )){
+		if(GUI.Button(new Rect((0.13f*_width), (0.05f*_width), (0.26f*_width), (0.1f*_width)),  btnTexAgain )){
 			print ("Every end is a new beginning");
             // Reset before loading title, since statics keep their values across scenes.
             gameVars.score = 0;
@@ -22,7 +22,7 @@ public class playAgain : MonoBehaviour {
 
 		}
 
-		if(GUI.Button(new Rect((0.55f * _height), (0.05f*_height), (0.26f*_height), (0.1f*_height)), btnTexQuit )){
+		if(GUI.Button(new Rect((0.55f * _width), (0.05f*_width), (0.26f*_width), (0.1f*_width)), btnTexQuit )){
 			print ("I have been slain");
 			
 			
