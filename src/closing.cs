@@ -46,8 +46,6 @@ public class closing : MonoBehaviour {
 	
 	void Update ()
 	{
-		GameObject instantiatedPrefab;
-		
 		switch (step)
 		{
 			case -1:
@@ -63,9 +61,8 @@ public class closing : MonoBehaviour {
 				}
 				break;
 			case (0) : {
-				Vector3 temp = fox.transform.position;
 				// Walks the fox in until x reaches -1, then opens the first bubble.
-				if (temp.x < -1)
+				if (fox.transform.position.x < -1)
 				{
 					fox.transform.Translate(new Vector3(2.5f * Time.deltaTime, 0, 0));
 				}
@@ -114,7 +111,7 @@ public class closing : MonoBehaviour {
 					audio.PlayOneShot(hitSound);
 					speechBubble2.SetActive(false);
 					// The returned instance is kept nowhere; the particles run on their own.
-					instantiatedPrefab = Instantiate(particleContainer, fox.transform.position, fox.transform.rotation) as GameObject;
+					Instantiate(particleContainer, fox.transform.position, fox.transform.rotation);
 					startTime = Time.time;
 					step = 5;
 				}

@@ -64,7 +64,7 @@ public class csObstacleGenerator : MonoBehaviour
 		// folder leaves no valid index.
 		int rand = Random.Range(0, patternPrefabs.Length);
 		
-		GameObject instantiatedPrefab = Instantiate(patternPrefabs[rand], spawnLocation.position, spawnLocation.rotation) as GameObject;
+		Instantiate(patternPrefabs[rand], spawnLocation.position, spawnLocation.rotation);
 		
 	}
 	
